@@ -1,0 +1,50 @@
+using System;
+using System.Windows.Forms;
+
+namespace RobotFoldersToXml
+{
+    public partial class Form2 : Form
+    {
+        public XMLHandler xmlHandler = new XMLHandler();
+
+        public Form2()
+        {
+            InitializeComponent(); 
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            folderBrowserDialog1.ShowDialog();
+            // The path is stored even when the dialog is cancelled, in which case it is empty and
+            // the next launch falls back to this form.
+            Properties.Settings.Default.GalleryFolder = folderBrowserDialog1.SelectedPath;
+            Properties.Settings.Default.Save();
+            
+
+        }
+
+        private void SaveXMLDialog_Click(object sender, EventArgs e)
+        {
+            saveFileDialog1.ShowDialog();
+            // The list file is saved before indexing runs, so start reads both settings from disk
+            // rather than from this form.
+            Properties.Settings.Default.saveFile = saveFileDialog1.FileName;
+            Properties.Settings.Default.Save();
+            try
+            {
+                xmlHandler.start();
+                
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                
+            }
+        }
+
+        private void button1_Click_1(object sender, EventArgs e)
+        {
+            Application.Exit();
+        }
+    }
+}
