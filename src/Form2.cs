@@ -14,9 +14,9 @@ namespace RobotFoldersToXml
 
         private void button1_Click(object sender, EventArgs e)
         {
-            folderBrowserDialog1.ShowDialog();
-            // The path is stored even when the dialog is cancelled, in which case it is empty and
-            // the next launch falls back to this form.
+            // A cancelled dialog keeps the stored path.
+            if (folderBrowserDialog1.ShowDialog() != DialogResult.OK)
+                return;
             Properties.Settings.Default.GalleryFolder = folderBrowserDialog1.SelectedPath;
             Properties.Settings.Default.Save();
             
@@ -25,7 +25,8 @@ namespace RobotFoldersToXml
 
         private void SaveXMLDialog_Click(object sender, EventArgs e)
         {
-            saveFileDialog1.ShowDialog();
+            if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
             // The list file is saved before indexing runs, so start reads both settings from disk
             // rather than from this form.
             Properties.Settings.Default.saveFile = saveFileDialog1.FileName;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using System.Xml;
 using RobotFoldersToXml;
 using RobotFoldersToXml.Properties;
@@ -86,5 +87,24 @@ public class XMLHandlerTests : IDisposable
 
         Assert.Equal(new[] { "v.flv" }, Lines("videos.xml"));
         Assert.Equal("<apploader/>", File.ReadAllText(listFile));
+    }
+
+    [Fact]
+    public void CancelledDialogsKeepTheSavedPathsAndIndexNothing()
+    {
+        var form = new Form2();
+        form.Show();
+        var timer = new Timer { Interval = 300 };
+        timer.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) f.Close(); };
+        timer.Start();
+
+        ((Button)form.Controls["findFolderDialog"]).PerformClick();
+        ((Button)form.Controls["SaveXMLDialog"]).PerformClick();
+        timer.Stop();
+        form.Close();
+
+        Assert.Equal(gallery, Settings.Default.GalleryFolder);
+        Assert.Equal(listFile, Settings.Default.saveFile);
+        Assert.False(File.Exists(Path.Combine(gallery, "images.xml")));
     }
 }
