@@ -19,7 +19,7 @@ namespace RobotFoldersToXml
 
             // Headless mode needs a command-line argument plus a saved folder and list file that
             // both still exist; any failed check shows the form instead.
-            if (args.Length > 0 && Properties.Settings.Default.GalleryFolder != "" && Properties.Settings.Default.saveFile != "" && Properties.Settings.Default.GalleryFolder != null && Properties.Settings.Default.saveFile != null && Properties.Settings.Default.GalleryFolder != "" && Properties.Settings.Default.saveFile != "" && Directory.Exists(Properties.Settings.Default.GalleryFolder) && File.Exists(Properties.Settings.Default.saveFile))
+            if (args.Length > 0 && Properties.Settings.Default.GalleryFolder != null && Properties.Settings.Default.saveFile != null && Properties.Settings.Default.GalleryFolder != "" && Properties.Settings.Default.saveFile != "" && Directory.Exists(Properties.Settings.Default.GalleryFolder) && File.Exists(Properties.Settings.Default.saveFile))
             {
                 XMLHandler xml = new XMLHandler();
                 try
