@@ -12,7 +12,7 @@ namespace RobotFoldersToXml
             InitializeComponent(); 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void findFolderDialog_Click(object sender, EventArgs e)
         {
             // A cancelled dialog keeps the stored path.
             if (folderBrowserDialog1.ShowDialog() != DialogResult.OK)
@@ -43,7 +43,7 @@ namespace RobotFoldersToXml
             }
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void button1_Click(object sender, EventArgs e)
         {
             Application.Exit();
         }

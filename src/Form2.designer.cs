@@ -43,7 +43,7 @@ namespace RobotFoldersToXml
             this.findFolderDialog.TabIndex = 0;
             this.findFolderDialog.Text = "Vælg rod mappen til mediegalleriet";
             this.findFolderDialog.UseVisualStyleBackColor = true;
-            this.findFolderDialog.Click += new System.EventHandler(this.button1_Click);
+            this.findFolderDialog.Click += new System.EventHandler(this.findFolderDialog_Click);
             // 
             // SaveXMLDialog
             // 
@@ -63,7 +63,7 @@ namespace RobotFoldersToXml
             this.button1.TabIndex = 2;
             this.button1.Text = "Done";
             this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
             // Form2
             // 
