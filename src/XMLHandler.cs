@@ -64,7 +64,7 @@ namespace RobotFoldersToXml
         /// </summary>
         public void start()
         {
-            root = new XMLHandler.RoboFolder();
+            root = new RoboFolder();
             root.path = Properties.Settings.Default.GalleryFolder;
             index(root);
             save();
