@@ -29,7 +29,7 @@ namespace RobotFoldersToXml
                     return name + "/";
             }
             public List<RoboFolder> folders = new List<RoboFolder>();
-            public List<string> videoes = new List<string>();
+            public List<string> videos = new List<string>();
             public List<string> photos = new List<string>();
             public List<SlideShow> presentations = new List<SlideShow>();
             public Boolean hasContent = false;
@@ -179,7 +179,7 @@ namespace RobotFoldersToXml
             writeIndex(folder);
             // A folder counts as having content only for its own files and slideshows, not its
             // subfolders.
-            if (folder.photos.Count > 0 || folder.videoes.Count > 0 || folder.presentations.Count>0)
+            if (folder.photos.Count > 0 || folder.videos.Count > 0 || folder.presentations.Count>0)
                 folder.hasContent = true;
 
             string[] folders = Directory.GetDirectories(folder.path);
@@ -218,7 +218,7 @@ namespace RobotFoldersToXml
             }
             tsw.Close();
             TextWriter tswv = new StreamWriter(new FileStream(folder.path + Path.AltDirectorySeparatorChar + "videos.xml", FileMode.Create));
-            foreach (string video in folder.videoes)
+            foreach (string video in folder.videos)
             {
                 tswv.WriteLine(video);
             }
@@ -263,21 +263,21 @@ namespace RobotFoldersToXml
                 // qualify.
                 if(di.Name.StartsWith("P") && di.Name.Contains(" - ")){
 
-                    SlideShow presentaion = new SlideShow();
-                    presentaion.Parent = folder;
+                    SlideShow presentation = new SlideShow();
+                    presentation.Parent = folder;
                 
                
-                    presentaion.name = di.Name;
+                    presentation.name = di.Name;
                     string[] files = Directory.GetFiles(path);
                     foreach(string file in files){
                         if (imageExtensions.Contains(Path.GetExtension(file)))
-                            presentaion.photos.Add(presentaion.name + "/" + Path.GetFileName(file));
+                            presentation.photos.Add(presentation.name + "/" + Path.GetFileName(file));
                     }
 
 
 
                 
-                folder.presentations.Add(presentaion);
+                folder.presentations.Add(presentation);
                 }
 
             }
@@ -297,7 +297,7 @@ namespace RobotFoldersToXml
             {
                 Console.Out.WriteLine(Path.GetExtension(file));
                 if (videoExtensions.Contains(Path.GetExtension(file)))
-                    folder.videoes.Add(Path.GetFileName(file));
+                    folder.videos.Add(Path.GetFileName(file));
 
                 if (imageExtensions.Contains(Path.GetExtension(file)))
                     folder.photos.Add(Path.GetFileName(file));
